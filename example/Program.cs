@@ -18,6 +18,9 @@ class Program
 	/// </summary>
 	static readonly List<KeyValuePair<Vehicle, Ped>> cars = new List<KeyValuePair<Vehicle, Ped>>();
 
+	/// <summary>
+	/// Runs the script in a small world and prints what it did.
+	/// </summary>
 	static void Main()
 	{
 		// A car closer than 80 units and a helicopter, which the class filter refuses, stand there

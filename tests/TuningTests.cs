@@ -17,6 +17,9 @@ public class TuningTests
 	/// </summary>
 	readonly world_vehicle_tuning_1 script;
 
+	/// <summary>
+	/// Empties the world and loads the script into it, as the host does.
+	/// </summary>
 	public TuningTests()
 	{
 		World.Vehicles.Clear();
