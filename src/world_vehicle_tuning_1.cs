@@ -1161,12 +1161,12 @@ public class world_vehicle_tuning_1 : Script
 			if (ped_cffg != null) {
 				// Clears the driver's current task before new driving orders are given.
 				ped_cffg.Task.ClearAllImmediately();
-				Function.Call(Hash.TASK_VEHICLE_DRIVE_WANDER, ped_cffg, Game.Player.Character.CurrentVehicle, 6.3f, 447);
 				// Puts the driver back in the driver's seat (-1) of the tuned car, after the task
 				// clear.
 				Function.Call(Hash.TASK_WARP_PED_INTO_VEHICLE, ped_cffg, myveh, -1);
-				// The cruise speed is set again after the warp, with a cap slightly above it at
-				// 7.4.
+				Function.Call(Hash.TASK_VEHICLE_DRIVE_WANDER, ped_cffg, myveh, 6.3f, 447);
+				// The cruise speed is set again after the wander task, with a cap slightly above it
+				// at 7.4.
 				Function.Call(Hash.SET_DRIVE_TASK_CRUISE_SPEED, ped_cffg, 6.3f);
 				Function.Call(Hash.SET_DRIVE_TASK_MAX_CRUISE_SPEED, ped_cffg, 7.4f);
 			}

@@ -74,6 +74,7 @@ namespace GTA.Native
 				VehicleOf(a[0]).DoorsLocked = (int)a[1];
 				return null;
 			case Hash.TASK_VEHICLE_DRIVE_WANDER:
+				((Ped)a[0]).WanderVehicle = a[1] as Vehicle;
 				((Ped)a[0]).CruiseSpeed = (float)a[2];
 				return null;
 			case Hash.TASK_WARP_PED_INTO_VEHICLE:

@@ -166,6 +166,10 @@ namespace GTA
 		/// </summary>
 		public PedTasks Task { get; }
 		/// <summary>
+		/// The vehicle its driving task wanders in; null with none.
+		/// </summary>
+		public Vehicle WanderVehicle { get; internal set; }
+		/// <summary>
 		/// The cruise speed of its driving task; 0 with none.
 		/// </summary>
 		public float CruiseSpeed { get; internal set; }
@@ -220,6 +224,7 @@ namespace GTA
 		/// </summary>
 		public void ClearAllImmediately()
 		{
+			ped.WanderVehicle = null;
 			ped.CruiseSpeed = 0.0f;
 			ped.MaxCruiseSpeed = 0.0f;
 			ped.LeaveVehicle();

@@ -110,6 +110,8 @@ public class TuningTests
 		Assert.Equal(2, car.DoorsLocked);
 		Assert.True(car.NeedsToBeHotwired);
 		Assert.Same(driver, car.GetPedOnSeat(VehicleSeat.Driver));
+		// The player is on foot: the driver wanders in the tuned car, not in the player's.
+		Assert.Same(car, driver.WanderVehicle);
 		Assert.Equal(6.3f, driver.CruiseSpeed);
 		Assert.Equal(7.4f, driver.MaxCruiseSpeed);
 		Assert.True(car.IsNoLongerNeeded);
