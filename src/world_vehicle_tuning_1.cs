@@ -9,11 +9,11 @@ public class world_vehicle_tuning_1 : Script
 	/// <summary>
 	/// Not read anywhere; the colour and wheel rolls use the game's own random number call instead.
 	/// </summary>
-	Random random_i = new Random();
+	Random random = new Random();
 	/// <summary>
 	/// Tick counter that holds tuning back for 80 ticks after each tuned car.
 	/// </summary>
-	int cd_c2 = 0;
+	int cooldown = 0;
 	/// <summary>
 	/// The display names of the last six cars picked, newest first. "_" fills the slots until six
 	/// picks have been made, so no model is blocked at the start.
@@ -128,8 +128,8 @@ public class world_vehicle_tuning_1 : Script
 
 		// The scan above runs on every tick, but tuning waits until this counter reaches 80. It
 		// then stays at 80, so tuning happens on the first later tick that finds a candidate.
-		if (cd_c2 < 80) {
-			cd_c2++;
+		if (cooldown < 80) {
+			cooldown++;
 
 			return;
 		}
@@ -137,7 +137,7 @@ public class world_vehicle_tuning_1 : Script
 		if (myveh != null) {
 			// The counter is reset only when a car is actually tuned, so empty scans do not
 			// restart the wait.
-			cd_c2 = 0;
+			cooldown = 0;
 
 			if (show_name) {
 				UI.Notify(myveh.DisplayName.ToString());
@@ -161,49 +161,49 @@ public class world_vehicle_tuning_1 : Script
 			myveh.WheelType = VehicleWheelType.HighEnd;
 
 			// Highest index for mod type 23. For a car with no options this is -1.
-			int zi = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, 23) - 1;
-			int zj = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, 24) - 1;
+			int last_front_wheel = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, 23) - 1;
+			int last_back_wheel = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, 24) - 1;
 			// One roll serves both axles, so front and back wheels match.
-			int rn = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, zi);
+			int wheel = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, last_front_wheel);
 
-			myveh.SetMod(VehicleMod.FrontWheels, rn, true);
-			myveh.SetMod(VehicleMod.BackWheels, rn, true);
+			myveh.SetMod(VehicleMod.FrontWheels, wheel, true);
+			myveh.SetMod(VehicleMod.BackWheels, wheel, true);
 
 			// Each value is the last index for its part, so the highest-numbered option of every
 			// part is fitted. A count of zero gives -1.
-			int i0 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Spoilers) - 1;
-			int i1 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.FrontBumper) - 1;
-			int i2 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.RearBumper) - 1;
-			int i3 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.SideSkirt) - 1;
-			int i5 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Frame) - 1;
-			int i6 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Grille) - 1;
-			int i7 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Hood) - 1;
-			int i8 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Fender) - 1;
-			int i9 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.RightFender) - 1;
-			int i10 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Roof) - 1;
-			int i4 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Exhaust) - 1;
-			int i15 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Suspension) - 1;
-			int i11 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Engine) - 1;
-			int i12 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Brakes) - 1;
-			int i13 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Transmission) - 1;
-			int i16 = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Armor) - 1;
+			int last_spoiler = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Spoilers) - 1;
+			int last_front_bumper = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.FrontBumper) - 1;
+			int last_rear_bumper = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.RearBumper) - 1;
+			int last_side_skirt = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.SideSkirt) - 1;
+			int last_frame = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Frame) - 1;
+			int last_grille = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Grille) - 1;
+			int last_hood = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Hood) - 1;
+			int last_fender = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Fender) - 1;
+			int last_right_fender = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.RightFender) - 1;
+			int last_roof = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Roof) - 1;
+			int last_exhaust = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Exhaust) - 1;
+			int last_suspension = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Suspension) - 1;
+			int last_engine = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Engine) - 1;
+			int last_brakes = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Brakes) - 1;
+			int last_transmission = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Transmission) - 1;
+			int last_armor = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.Armor) - 1;
 
-			myveh.SetMod(VehicleMod.Spoilers, i0, true);
-			myveh.SetMod(VehicleMod.FrontBumper, i1, true);
-			myveh.SetMod(VehicleMod.RearBumper, i2, true);
-			myveh.SetMod(VehicleMod.SideSkirt, i3, true);
-			myveh.SetMod(VehicleMod.Frame, i5, true);
-			myveh.SetMod(VehicleMod.Grille, i6, true);
-			myveh.SetMod(VehicleMod.Hood, i7, true);
-			myveh.SetMod(VehicleMod.Fender, i8, true);
-			myveh.SetMod(VehicleMod.RightFender, i9, true);
-			myveh.SetMod(VehicleMod.Roof, i10, true);
-			myveh.SetMod(VehicleMod.Exhaust, i4, true);
-			myveh.SetMod(VehicleMod.Suspension, i15, true);
-			myveh.SetMod(VehicleMod.Engine, i11, true);
-			myveh.SetMod(VehicleMod.Brakes, i12, true);
-			myveh.SetMod(VehicleMod.Transmission, i13, true);
-			myveh.SetMod(VehicleMod.Armor, i16, true);
+			myveh.SetMod(VehicleMod.Spoilers, last_spoiler, true);
+			myveh.SetMod(VehicleMod.FrontBumper, last_front_bumper, true);
+			myveh.SetMod(VehicleMod.RearBumper, last_rear_bumper, true);
+			myveh.SetMod(VehicleMod.SideSkirt, last_side_skirt, true);
+			myveh.SetMod(VehicleMod.Frame, last_frame, true);
+			myveh.SetMod(VehicleMod.Grille, last_grille, true);
+			myveh.SetMod(VehicleMod.Hood, last_hood, true);
+			myveh.SetMod(VehicleMod.Fender, last_fender, true);
+			myveh.SetMod(VehicleMod.RightFender, last_right_fender, true);
+			myveh.SetMod(VehicleMod.Roof, last_roof, true);
+			myveh.SetMod(VehicleMod.Exhaust, last_exhaust, true);
+			myveh.SetMod(VehicleMod.Suspension, last_suspension, true);
+			myveh.SetMod(VehicleMod.Engine, last_engine, true);
+			myveh.SetMod(VehicleMod.Brakes, last_brakes, true);
+			myveh.SetMod(VehicleMod.Transmission, last_transmission, true);
+			myveh.SetMod(VehicleMod.Armor, last_armor, true);
 
 			// Xenon lights and turbo are on/off mods, so they use ToggleMod rather than an index.
 			myveh.ToggleMod(VehicleToggleMod.XenonHeadlights, true);
@@ -1157,18 +1157,18 @@ public class world_vehicle_tuning_1 : Script
 
 			// Null when the car has no driver; the driving orders below apply only when it has
 			// one.
-			Ped ped_cffg = myveh.GetPedOnSeat(VehicleSeat.Driver);
-			if (ped_cffg != null) {
+			Ped driver = myveh.GetPedOnSeat(VehicleSeat.Driver);
+			if (driver != null) {
 				// Clears the driver's current task before new driving orders are given.
-				ped_cffg.Task.ClearAllImmediately();
+				driver.Task.ClearAllImmediately();
 				// Puts the driver back in the driver's seat (-1) of the tuned car, after the task
 				// clear.
-				Function.Call(Hash.TASK_WARP_PED_INTO_VEHICLE, ped_cffg, myveh, -1);
-				Function.Call(Hash.TASK_VEHICLE_DRIVE_WANDER, ped_cffg, myveh, 6.3f, 447);
+				Function.Call(Hash.TASK_WARP_PED_INTO_VEHICLE, driver, myveh, -1);
+				Function.Call(Hash.TASK_VEHICLE_DRIVE_WANDER, driver, myveh, 6.3f, 447);
 				// The cruise speed is set again after the wander task, with a cap slightly above it
 				// at 7.4.
-				Function.Call(Hash.SET_DRIVE_TASK_CRUISE_SPEED, ped_cffg, 6.3f);
-				Function.Call(Hash.SET_DRIVE_TASK_MAX_CRUISE_SPEED, ped_cffg, 7.4f);
+				Function.Call(Hash.SET_DRIVE_TASK_CRUISE_SPEED, driver, 6.3f);
+				Function.Call(Hash.SET_DRIVE_TASK_MAX_CRUISE_SPEED, driver, 7.4f);
 			}
 
 			// Power and torque are multiplied by 30. Together with the raised top speed, this is
@@ -1181,8 +1181,8 @@ public class world_vehicle_tuning_1 : Script
 			// Hands the car and its driver back to the game, which can remove them once they are
 			// out of use.
 			myveh.MarkAsNoLongerNeeded();
-			if (ped_cffg != null) {
-				ped_cffg.MarkAsNoLongerNeeded();
+			if (driver != null) {
+				driver.MarkAsNoLongerNeeded();
 			}
 
 			// Short pause after a car is tuned, before the next tick runs.
