@@ -160,9 +160,9 @@ public class world_vehicle_tuning_1 : Script
 			// high-end wheels.
 			myveh.WheelType = VehicleWheelType.HighEnd;
 
-			// Highest index for mod type 23. For a car with no options this is -1.
-			int last_front_wheel = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, 23) - 1;
-			int last_back_wheel = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, 24) - 1;
+			// Highest index for the front wheels. For a car with no options this is -1.
+			int last_front_wheel = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.FrontWheels) - 1;
+			int last_back_wheel = Function.Call<int>(Hash.GET_NUM_VEHICLE_MODS, myveh, (int)VehicleMod.BackWheels) - 1;
 			// One roll serves both axles, so front and back wheels match.
 			int wheel = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, last_front_wheel);
 
@@ -1150,7 +1150,7 @@ public class world_vehicle_tuning_1 : Script
 
 			// Seat -1 is the driver's seat. An empty car is unlocked and needs no hotwiring, so
 			// the player can simply get in.
-			if (Function.Call<bool>(Hash.IS_VEHICLE_SEAT_FREE, myveh, -1)) {
+			if (Function.Call<bool>(Hash.IS_VEHICLE_SEAT_FREE, myveh, (int)VehicleSeat.Driver)) {
 				myveh.NeedsToBeHotwired = false;
 				Function.Call(Hash.SET_VEHICLE_DOORS_LOCKED, myveh, 0);
 			}
@@ -1163,7 +1163,7 @@ public class world_vehicle_tuning_1 : Script
 				driver.Task.ClearAllImmediately();
 				// Puts the driver back in the driver's seat (-1) of the tuned car, after the task
 				// clear.
-				Function.Call(Hash.TASK_WARP_PED_INTO_VEHICLE, driver, myveh, -1);
+				Function.Call(Hash.TASK_WARP_PED_INTO_VEHICLE, driver, myveh, (int)VehicleSeat.Driver);
 				Function.Call(Hash.TASK_VEHICLE_DRIVE_WANDER, driver, myveh, 6.3f, 447);
 				// The cruise speed is set again after the wander task, with a cap slightly above it
 				// at 7.4.
