@@ -90,10 +90,10 @@ public class world_vehicle_tuning_1 : Script
 			}
 
 			//Controle zodat geen onwenselijke auto's getunet worden
-			if (Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 8 && Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 10 && (Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 11 || allVeh[i].DisplayName.ToString() == "Towtuck" || allVeh[i].DisplayName.ToString() == "Sadler") && (Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 13 && Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 14 && Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 15 && Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 16) && (Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 17 || allVeh[i].DisplayName.ToString() == "Taxi") && (Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 19 && Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 20) && !(Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) == 21)) {
+			if (Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 8 && Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 10 && (Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 11 || allVeh[i].DisplayName == "Towtuck" || allVeh[i].DisplayName == "Sadler") && (Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 13 && Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 14 && Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 15 && Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 16) && (Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 17 || allVeh[i].DisplayName == "Taxi") && (Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 19 && Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) != 20) && !(Function.Call<int>(Hash.GET_VEHICLE_CLASS, allVeh[i]) == 21)) {
 
 				//Controle als auto in niet in de rader zit
-				if (equalcount == 0 && myveh != null && allVeh[i].NumberPlate.ToString() != allVeh[i].DisplayName.ToString() && allVeh[i].DisplayName.ToString() != laste_1 && allVeh[i].DisplayName.ToString() != laste_2 && allVeh[i].DisplayName.ToString() != laste_3 && allVeh[i].DisplayName.ToString() != laste_4 && allVeh[i].DisplayName.ToString() != laste_5 && allVeh[i].DisplayName.ToString() != laste_6) {
+				if (equalcount == 0 && myveh != null && allVeh[i].NumberPlate != allVeh[i].DisplayName && allVeh[i].DisplayName != laste_1 && allVeh[i].DisplayName != laste_2 && allVeh[i].DisplayName != laste_3 && allVeh[i].DisplayName != laste_4 && allVeh[i].DisplayName != laste_5 && allVeh[i].DisplayName != laste_6) {
 
 					//Controle als nieuwe auto sneller is
 					if (Function.Call<float>(Hash.GET_VEHICLE_MODEL_ESTIMATED_MAX_SPEED, myveh.Model.Hash) < Function.Call<float>(Hash.GET_VEHICLE_MODEL_ESTIMATED_MAX_SPEED, allVeh[i].Model.Hash)) {
@@ -108,9 +108,9 @@ public class world_vehicle_tuning_1 : Script
 						laste_4 = laste_3;
 						laste_3 = laste_2;
 						laste_2 = laste_1;
-						laste_1 = myveh.DisplayName.ToString();
+						laste_1 = myveh.DisplayName;
 					}
-				} else if (equalcount == 0 && myveh == null && allVeh[i].NumberPlate.ToString() != allVeh[i].DisplayName.ToString() && allVeh[i].DisplayName.ToString() != laste_1 && allVeh[i].DisplayName.ToString() != laste_2 && allVeh[i].DisplayName.ToString() != laste_3 && allVeh[i].DisplayName.ToString() != laste_4 && allVeh[i].DisplayName.ToString() != laste_5 && allVeh[i].DisplayName.ToString() != laste_6) {
+				} else if (equalcount == 0 && myveh == null && allVeh[i].NumberPlate != allVeh[i].DisplayName && allVeh[i].DisplayName != laste_1 && allVeh[i].DisplayName != laste_2 && allVeh[i].DisplayName != laste_3 && allVeh[i].DisplayName != laste_4 && allVeh[i].DisplayName != laste_5 && allVeh[i].DisplayName != laste_6) {
 
 					// First car to pass the checks in this scan; any later car must be faster to
 					// replace it.
@@ -121,7 +121,7 @@ public class world_vehicle_tuning_1 : Script
 					laste_4 = laste_3;
 					laste_3 = laste_2;
 					laste_2 = laste_1;
-					laste_1 = myveh.DisplayName.ToString();
+					laste_1 = myveh.DisplayName;
 				}
 			}
 		}
@@ -140,7 +140,7 @@ public class world_vehicle_tuning_1 : Script
 			cooldown = 0;
 
 			if (show_name) {
-				UI.Notify(myveh.DisplayName.ToString());
+				UI.Notify(myveh.DisplayName);
 			}
 
 			// Position, rotation and speed are saved here and restored after the upgrades, so the
